@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using SiemensDiag;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SiemensDiag.Tests
+{
+    /// <summary>
+    /// Test helpers: one UI thread for all tests, a watcher that answers modal forms (message boxes
+    /// are recorded and closed), Form1 started on a fresh database, reflection and trend files.
+    /// </summary>
+    static class Pomoc
+    {
+        static readonly BlockingCollection<Action> fronta = new BlockingCollection<Action>();
+        static readonly Dictionary<Type, Action<Form>> obsluhy = new Dictionary<Type, Action<Form>>();
+        public static readonly List<string> Zpravy = new List<string>();
+
+        static Pomoc()
+        {
+            Thread ui = new Thread(() =>
+            {
+                System.Windows.Forms.Timer hlidac = new System.Windows.Forms.Timer { Interval = 50 };
+                hlidac.Tick += (s, e) => Hlidej();
+                hlidac.Start();
+                foreach (Action a in fronta.GetConsumingEnumerable()) a();
+            });
+            ui.IsBackground = true;
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+        }
+
+        /// <summary>Runs a test body on the UI thread, with the messages of the last run cleared.</summary>
+        public static void Ui(Action test)
+        {
+            Exception chyba = null;
+            using (ManualResetEventSlim hotovo = new ManualResetEventSlim())
+            {
+                fronta.Add(() =>
+                {
+                    Zpravy.Clear();
+                    obsluhy.Clear();
+                    try { test(); } catch (Exception ex) { chyba = ex; }
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
+                    hotovo.Set();
+                });
+                hotovo.Wait();
+            }
+            if (chyba != null) throw new Exception(chyba.Message, chyba);
+        }
+
+        /// <summary>What to do with the next modal form of type T once it shows.</summary>
+        public static void Obsluz<T>(Action<T> akce) where T : Form
+        {
+            obsluhy[typeof(T)] = f => akce((T)f);
+        }
+
+        static void Hlidej()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!f.Visible || !f.Modal) continue;
+                Action<Form> akce;
+                if (obsluhy.TryGetValue(f.GetType(), out akce))
+                {
+                    obsluhy.Remove(f.GetType());
+                    akce(f);
+                    continue;
+                }
+                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                Zpravy.Add(f.Text + "|" + (text == null ? "" : text.GetValue(f)));
+                f.Close();
+            }
+        }
+
+        /// <summary>Starts Form1 as Program does, on the database of folder appData (a new one when null).</summary>
+        public static Form1 Spust(string appData = null)
+        {
+            if (appData == null)
+            {
+                appData = Path.Combine(Path.GetTempPath(), "historix-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(appData);
+            }
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
+            Form1 f = new Form1();
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        public static string AppData(Form1 f)
+        {
+            return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+        }
+
+        public static T Pole<T>(object o, string jmeno)
+        {
+            return (T)o.GetType().GetField(jmeno, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        public static object Volej(object o, string jmeno, params object[] argumenty)
+        {
+            return o.GetType().GetMethod(jmeno, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, argumenty);
+        }
+
+        /// <summary>Runs query on the program's connection, with @p0, @p1… bound to hodnoty.</summary>
+        public static object Sql(Form1 f, string query, params object[] hodnoty)
+        {
+            SqlCommand cmd = new SqlCommand(query, f.pripojeni);
+            for (int i = 0; i < hodnoty.Length; i++) cmd.Parameters.AddWithValue("@p" + i, hodnoty[i]);
+            return cmd.ExecuteScalar();
+        }
+
+        public static void PridejKotel(Form1 f, int id, string jmeno, int ftpport = 21)
+        {
+            Sql(f, "INSERT INTO kotle (id_kotle,jmeno_kotle,ip,username,password,webport,ftpport,ftpusername,ftppassword) VALUES (@p0,@p1,'127.0.0.1','ADMIN','',80,@p2,'ADMIN','ADMIN')", id, jmeno, ftpport);
+        }
+
+        /// <summary>Writes slozka\TrendNN_01.csv: a header, then one value record per line of zaznamy ("time,value").</summary>
+        public static void Trend(string slozka, int cislo, string jednotka, string popis, params string[] zaznamy)
+        {
+            Directory.CreateDirectory(slozka);
+            string nn = cislo.ToString("00");
+            string[] radky = new[] { "1,Trend" + nn + ",-," + jednotka + "," + popis }
+                .Concat(zaznamy.Select(z => z.Split(',')[0] + ",0," + nn + ",1," + z.Split(',')[1])).ToArray();
+            File.WriteAllLines(Path.Combine(slozka, "Trend" + nn + "_01.csv"), radky);
+        }
+
+        public static int VolnyPort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+    }
+}

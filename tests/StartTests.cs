@@ -1,0 +1,22 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace SiemensDiag.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void FreshDatabaseStartsInDemoMode()
+        {
+            Pomoc.Ui(() =>
+            {
+                Form1 f = Pomoc.Spust();
+                Assert.Equal("DEMO verze - LANREREN Historix", f.Text);
+                Assert.False(Pomoc.Pole<ToolStripMenuItem>(f, "načteníDatToolStripMenuItem").Enabled);
+                Assert.False(Pomoc.Pole<ToolStripMenuItem>(f, "aktualizovatDataToolStripMenuItem").Enabled);
+                Assert.True(Pomoc.Pole<ToolStripMenuItem>(f, "aktivovatLicenciToolStripMenuItem").Available);
+                Assert.Empty(Pomoc.Zpravy);
+            });
+        }
+    }
+}
