@@ -24,6 +24,7 @@ namespace SiemensDiag.Tests
     {
         static readonly BlockingCollection<Action> fronta = new BlockingCollection<Action>();
         static readonly Dictionary<Type, Action<Form>> obsluhy = new Dictionary<Type, Action<Form>>();
+        static readonly HashSet<Form> obslouzene = new HashSet<Form>();
         public static readonly List<string> Zpravy = new List<string>();
 
         static Pomoc()
@@ -51,7 +52,9 @@ namespace SiemensDiag.Tests
                     Zpravy.Clear();
                     obsluhy.Clear();
                     try { test(); } catch (Exception ex) { chyba = ex; }
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
+                    // Dialogs are not disposed by Close; left to the finalizer they break the run's end.
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Concat(obslouzene).ToList()) f.Dispose();
+                    obslouzene.Clear();
                     hotovo.Set();
                 });
                 hotovo.Wait();
@@ -69,16 +72,20 @@ namespace SiemensDiag.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!f.Visible || !f.Modal) continue;
+                if (!f.Visible || !f.Modal || obslouzene.Contains(f)) continue;
                 Action<Form> akce;
                 if (obsluhy.TryGetValue(f.GetType(), out akce))
                 {
+                    // Run outside the tick, so that the timer goes on ticking while the action
+                    // opens further modal forms.
                     obsluhy.Remove(f.GetType());
-                    akce(f);
+                    obslouzene.Add(f);
+                    f.BeginInvoke(akce, f);
                     continue;
                 }
                 FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 Zpravy.Add(f.Text + "|" + (text == null ? "" : text.GetValue(f)));
+                obslouzene.Add(f);
                 f.Close();
             }
         }
@@ -96,11 +103,6 @@ namespace SiemensDiag.Tests
             f.Show();
             Application.DoEvents();
             return f;
-        }
-
-        public static string AppData(Form1 f)
-        {
-            return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
         }
 
         public static T Pole<T>(object o, string jmeno)
