@@ -702,8 +702,8 @@ namespace SiemensDiag
             zgc.GraphPane.CurveList.Clear();
             myPane.GraphObjList.Clear();
             zgc.Invalidate();
-            // Colours are stored by trend_number − 1, but curves pick them by position
-            // (barvy[lc]). So curve k gets the colour stored for trend_number k + 1.
+            // Colours are stored by trend_number − 1, and each curve takes the colour of its own
+            // trend number.
             Color[] barvy = new Color[65];
             string query;
             query = "SELECT trend_number,color,def_view,akt_view FROM trend_set";
@@ -787,6 +787,7 @@ namespace SiemensDiag
                 {
                     string tNr = dr[2].ToString().Trim();
                     string tNr2 = tNr.Replace("Trend", "").Trim();
+                    Color barva = barvy[Convert.ToInt16(tNr2) - 1];
                     jednotka = dr[5].ToString().Trim();
                     PointPairList list1 = new PointPairList();
                     list1.Clear();
@@ -905,19 +906,19 @@ namespace SiemensDiag
                         // lc always equals the curve's index in CurveList. The checkbox stores lc
                         // as its Tag. Unit "h" and unknown units add no curve and leave lc
                         // unchanged.
-                        list.Add(myPane.AddCurve(tNr2 + " " + preklad(dr[6].ToString(), tNr2) + " (°C)", list1, barvy[lc], SymbolType.None));
+                        list.Add(myPane.AddCurve(tNr2 + " " + preklad(dr[6].ToString(), tNr2) + " (°C)", list1, barva, SymbolType.None));
                         if (list1.Count > 0)
                         {
-                            vytvorCheckBox(vychc, barvy[lc], tNr + " - " + preklad(dr[6].ToString(), tNr2) + " (°C)", tabPage1, lc);                            
+                            vytvorCheckBox(vychc, barva, tNr + " - " + preklad(dr[6].ToString(), tNr2) + " (°C)", tabPage1, lc);                            
                         }
                         lc++; vychc++; 
                     }
                     else if (jednotka == "%")
                     {
-                        list.Add(myPane.AddCurve(tNr2 + " " + preklad(dr[6].ToString(), tNr2) + $" ({jednotka})", list1, barvy[lc], SymbolType.None));
+                        list.Add(myPane.AddCurve(tNr2 + " " + preklad(dr[6].ToString(), tNr2) + $" ({jednotka})", list1, barva, SymbolType.None));
                         if (list1.Count > 0)
                         {
-                            vytvorCheckBox(procc, barvy[lc], tNr + " - " + preklad(dr[6].ToString(), tNr2) + $" ({jednotka})", tabPage4, lc);
+                            vytvorCheckBox(procc, barva, tNr + " - " + preklad(dr[6].ToString(), tNr2) + $" ({jednotka})", tabPage4, lc);
                             // Percent curves go on the second Y2 axis, which is titled "%" and
                             // runs 0..113.
                             list[lc].IsY2Axis = true;
@@ -928,22 +929,22 @@ namespace SiemensDiag
                     else if (jednotka == "s" || jednotka == "min")
                     {
                         
-                        list.Add(myPane.AddCurve(tNr2 + " " + preklad(dr[6].ToString(), tNr2) + $" ({jednotka})", list1, barvy[lc], SymbolType.None));
+                        list.Add(myPane.AddCurve(tNr2 + " " + preklad(dr[6].ToString(), tNr2) + $" ({jednotka})", list1, barva, SymbolType.None));
                         if (list1.Count > 0)
                         {
                             // Curves in seconds or minutes stay on the first Y2 axis, which is
                             // titled "s" and runs 0..150.
                             list[lc].IsY2Axis = true;
-                            vytvorCheckBox(caschc, barvy[lc], tNr + " - " + preklad(dr[6].ToString(), tNr2) + $" ({jednotka})", tabPage2, lc);
+                            vytvorCheckBox(caschc, barva, tNr + " - " + preklad(dr[6].ToString(), tNr2) + $" ({jednotka})", tabPage2, lc);
                         }
                         lc++; caschc++;                       
                     }
                     else if (jednotka == "")
                     {
-                        list.Add(myPane.AddCurve(tNr2 + " " + preklad(dr[6].ToString(), tNr2) + $" ({jednotka})", list1, barvy[lc], SymbolType.None));
+                        list.Add(myPane.AddCurve(tNr2 + " " + preklad(dr[6].ToString(), tNr2) + $" ({jednotka})", list1, barva, SymbolType.None));
                         if (list1.Count > 0)
                         {
-                            vytvorCheckBox(statc, barvy[lc], tNr + " - " + preklad(dr[6].ToString(), tNr2), tabPage3, lc);
+                            vytvorCheckBox(statc, barva, tNr + " - " + preklad(dr[6].ToString(), tNr2), tabPage3, lc);
                             // Status curves share the "%" axis. Its 0..113 range puts the 105 and
                             // 110 levels at the top of the plot.
                             list[lc].IsY2Axis = true;

@@ -93,16 +93,19 @@ namespace SiemensDiag.Tests
         /// <summary>Starts Form1 as Program does, on the database of folder appData (a new one when null).</summary>
         public static Form1 Spust(string appData = null)
         {
-            if (appData == null)
-            {
-                appData = Path.Combine(Path.GetTempPath(), "historix-" + Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(appData);
-            }
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData ?? Slozka());
             Form1 f = new Form1();
             f.Show();
             Application.DoEvents();
             return f;
+        }
+
+        /// <summary>A new empty folder.</summary>
+        public static string Slozka()
+        {
+            string slozka = Path.Combine(Path.GetTempPath(), "historix-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(slozka);
+            return slozka;
         }
 
         public static T Pole<T>(object o, string jmeno)

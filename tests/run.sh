@@ -13,6 +13,6 @@ fi
 python3 stubs/sqlexpress.py > "$work/sql.log" 2>&1 &
 for _ in $(seq 50); do grep -q ready "$work/sql.log" && break; sleep 0.2; done
 echo 'WORKGROUP:historix:historix' > "$work/ntlm"
-export MONO_IOMAP=all LANG=cs_CZ.UTF-8 NTLM_USER_FILE="$work/ntlm" XDG_CONFIG_HOME="$work"
+export MONO_IOMAP=all LANG=cs_CZ.UTF-8 NTLM_USER_FILE="$work/ntlm" XDG_CONFIG_HOME="$work" TMPDIR="$work"
 mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
   tests/bin/Debug/net48/SiemensDiag.Tests.dll -parallel none -noshadow "$@"

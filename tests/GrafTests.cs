@@ -1,0 +1,64 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using ZedGraph;
+
+namespace SiemensDiag.Tests
+{
+    /// <summary>Nastavení > Správa barev trendů (Form4) and the curves CreateGraph draws.</summary>
+    public class GrafTests
+    {
+        static string Cas(double hodin)
+        {
+            return DateTime.Now.AddHours(-hodin).ToString("yyyy-MM-dd HH:mm:ss") + ",";
+        }
+
+        /// <summary>A boiler with trends 11 (°C), 12 (operating hours) and 13 (°C), imported from a card copy.</summary>
+        static Form1 KotelSTrendy()
+        {
+            Form1 f = Pomoc.Spust();
+            Pomoc.PridejKotel(f, 1, "Alfa");
+            f.vybranykotel = 1;
+            f.nactiKotel();
+            string archiv = Path.Combine(Pomoc.Slozka(), "Archive");
+            string obdobi = Path.Combine(archiv, DateTime.Now.ToString("MM-yyyy"));
+            Pomoc.Trend(obdobi, 11, "?C", "Smart.B2.PresentValue", Cas(5) + "60.5", Cas(4) + "61.5");
+            Pomoc.Trend(obdobi, 12, "h", "Smart.BoilerOpHours.ElapsedActiveHour", Cas(5) + "1233", Cas(4) + "1234");
+            Pomoc.Trend(obdobi, 13, "?C", "Smart.B8.PresentValue", Cas(5) + "120", Cas(4) + "130");
+            Pomoc.Volej(f, "nacteniSouboru", archiv);
+            return f;
+        }
+
+        [Fact]
+        public void AColourSetInForm4ColoursItsOwnCurveAndCheckBox()
+        {
+            Pomoc.Ui(() =>
+            {
+                Form1 f = KotelSTrendy();
+                Color nova = Color.FromArgb(0x12, 0x34, 0x56);
+                Pomoc.Obsluz<Form4>(d =>
+                {
+                    ListBox seznam = Pomoc.Pole<ListBox>(d, "listBox1");
+                    Assert.Equal(64, seznam.Items.Count);
+                    Assert.Equal("Trend13 - B8 teplota spalin", seznam.Items[12]);
+                    Assert.Equal("Trend14", seznam.Items[13]);
+                    d.zmenBarvu(12, nova);
+                    d.Close();
+                });
+                Pomoc.Volej(f, "správaBarevTrendůToolStripMenuItem_Click", null, null);
+
+                Assert.Equal("#123456", Pomoc.Sql(f, "SELECT color FROM trend_set WHERE trend_number=13"));
+                CurveList krivky = Pomoc.Pole<ZedGraphControl>(f, "zedGraphControl1").GraphPane.CurveList;
+                Assert.Equal(2, krivky.Count);
+                Assert.Equal(nova.ToArgb(), krivky[1].Color.ToArgb());
+                Color barva11 = ColorTranslator.FromHtml((string)Pomoc.Sql(f, "SELECT color FROM trend_set WHERE trend_number=11"));
+                Assert.Equal(barva11.ToArgb(), krivky[0].Color.ToArgb());
+                CheckBox box = Pomoc.Pole<TabPage>(f, "tabPage1").Controls.OfType<CheckBox>().Single(c => c.Name.StartsWith("Trend13"));
+                Assert.Equal(nova.ToArgb(), box.ForeColor.ToArgb());
+            });
+        }
+    }
+}
