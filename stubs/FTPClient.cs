@@ -5,6 +5,7 @@ using System.Collections;
 using System.Globalization;
 using FluentFTP;
 using FluentFTP.Exceptions;
+using FluentFTP.Helpers;
 
 namespace FTPClient
 {
@@ -32,9 +33,10 @@ namespace FTPClient
             }
         }
 
+        /// <summary>Changes to the folder named, or with ".." to the parent folder.</summary>
         public void SetCurrentDirectory(string directory)
         {
-            client.SetWorkingDirectory(directory);
+            client.SetWorkingDirectory(directory == ".." ? client.GetWorkingDirectory().GetFtpDirectoryName() : directory);
         }
 
         /// <summary>The wait in ms for listing data to arrive.</summary>
