@@ -7,8 +7,9 @@ dotnet build tests/SiemensDiag.Tests.csproj -nologo -v q
 work=$(mktemp -d)
 trap 'kill $(jobs -p) 2>/dev/null; wait 2>/dev/null; rm -rf "$work"' EXIT
 if [ -z "${DISPLAY:-}" ]; then
-  Xvfb :77 -screen 0 1280x1024x24 -nolisten tcp >/dev/null 2>&1 &
-  export DISPLAY=:77
+  Xvfb -displayfd 3 -screen 0 1280x1024x24 -nolisten tcp 3>"$work/display" 2>/dev/null &
+  for _ in $(seq 50); do [ -s "$work/display" ] && break; sleep 0.2; done
+  export DISPLAY=":$(cat "$work/display")"
 fi
 python3 stubs/sqlexpress.py > "$work/sql.log" 2>&1 &
 for _ in $(seq 50); do grep -q ready "$work/sql.log" && break; sleep 0.2; done
