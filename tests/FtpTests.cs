@@ -33,8 +33,7 @@ namespace SiemensDiag.Tests
                 {
                     Form1 f = Pomoc.Spust();
                     Pomoc.PridejKotel(f, 1, "Alfa", port);
-                    f.vybranykotel = 1;
-                    f.nactiKotel();
+                    Pomoc.Vyber(f, 1);
                     Pomoc.Volej(f, "novyFTPdownload");
                     string mistni = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LANREREN Historix", "1", "Archive", obdobi);
                                         Assert.Equal(cas, File.GetLastWriteTime(Path.Combine(mistni, "Trend02_01.csv")));

@@ -21,8 +21,7 @@ namespace SiemensDiag.Tests
         {
             Form1 f = Pomoc.Spust();
             Pomoc.PridejKotel(f, 1, "Alfa");
-            f.vybranykotel = 1;
-            f.nactiKotel();
+            Pomoc.Vyber(f, 1);
             string archiv = Path.Combine(Pomoc.Slozka(), "Archive");
             string obdobi = Path.Combine(archiv, DateTime.Now.ToString("MM-yyyy"));
             Pomoc.Trend(obdobi, 11, "?C", "Smart.B2.PresentValue", Cas(5) + "60.5", Cas(4) + "61.5");

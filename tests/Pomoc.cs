@@ -131,6 +131,14 @@ namespace SiemensDiag.Tests
             Sql(f, "INSERT INTO kotle (id_kotle,jmeno_kotle,ip,username,password,webport,ftpport,ftpusername,ftppassword) VALUES (@p0,@p1,'127.0.0.1','ADMIN','',80,@p2,'ADMIN','ADMIN')", id, jmeno, ftpport);
         }
 
+        /// <summary>Makes boiler id the selected one, as the boiler forms do.</summary>
+        public static void Vyber(Form1 f, int id)
+        {
+            f.vybranykotel = id;
+            f.ulozVybrany();
+            f.nactiKotel();
+        }
+
         /// <summary>Writes slozka\TrendNN_01.csv: a header, then one value record per line of zaznamy ("time,value").</summary>
         public static void Trend(string slozka, int cislo, string jednotka, string popis, params string[] zaznamy)
         {
