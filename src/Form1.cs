@@ -1781,7 +1781,7 @@ namespace SiemensDiag
                 }
                 Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\LANREREN Historix\\" + vybranykotel.ToString() + "\\");
                 Directory.CreateDirectory(ss);
-                File.Create(ss +"\\31.txt");
+                File.Create(ss +"\\31.txt").Close();
                 ArrayList ftpdir = ftpConn.Dir();
                 for (int poradi=0;poradi<ftpdir.Count; poradi++)
                 {

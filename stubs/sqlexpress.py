@@ -281,9 +281,9 @@ class Connection:
         attach = payload[offset:offset + chars * 2].decode("utf-16-le").replace("\\", "/")
         if user_instance and not attach:
             self.reply(login_reply(self.packet_size, "\\\\.\\pipe\\" + self.server.pipe_path.replace("/", "\\")))
-            return
-        self.db = database(attach)
-        self.reply(login_reply(self.packet_size))
+        else:
+            self.db = database(attach)
+            self.reply(login_reply(self.packet_size))
         self.mars = True
 
     def rpc(self, payload):

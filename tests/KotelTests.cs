@@ -121,5 +121,16 @@ namespace SiemensDiag.Tests
                 Assert.Equal(new[] { "Chybné zadání|Port musí být číslo." }, Pomoc.Zpravy);
             });
         }
+    
+        [Fact]
+        public void WebManagementNeedsTheBoilersIp()
+        {
+            Pomoc.Ui(() =>
+            {
+                Form1 f = Pomoc.Spust();
+                Pomoc.Volej(f, "webováSprávaKotleToolStripMenuItem_Click", null, null);
+                Assert.Equal(new[] { "|IP adresa není definována" }, Pomoc.Zpravy);
+            });
+        }
     }
 }

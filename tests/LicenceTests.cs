@@ -1,9 +1,11 @@
+using System;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
 namespace SiemensDiag.Tests
 {
-    /// <summary>Nápověda > Aktivovat licenci (Form5).</summary>
+    /// <summary>Nápověda > Aktivovat licenci (Form5), Vložit licenční klíč and O aplikaci.</summary>
     public class LicenceTests
     {
         static void Registruj(Form1 f, string jmeno)
@@ -41,6 +43,45 @@ namespace SiemensDiag.Tests
                 Assert.Equal("", Pomoc.Sql(f, "SELECT hodnota FROM nastaveni WHERE parametr='username'"));
                 Assert.False(f.vložitLicenčníKlíčToolStripMenuItem.Available);
                 Assert.Equal(new[] { "Chybné zadání|Zadejte jméno uživatele." }, Pomoc.Zpravy);
+            });
+        }
+    
+        static void VlozKlic(Form1 f, string klic)
+        {
+            Pomoc.Obsluz<Form>(d =>
+            {
+                d.Controls.OfType<TextBox>().Single().Text = klic;
+                d.AcceptButton.PerformClick();
+            });
+            Pomoc.Volej(f, "vložitLicenčníKlíčToolStripMenuItem_Click", null, null);
+        }
+
+        [Fact]
+        public void AKeyIsFormatCheckedStoredAndStillCheckedAtTheNextStart()
+        {
+            Pomoc.Ui(() =>
+            {
+                Form1 f = Pomoc.Spust();
+                Registruj(f, "Novák");
+                VlozKlic(f, "49-00-00-00-00-01");
+                Assert.Equal("", Pomoc.Sql(f, "SELECT hodnota FROM nastaveni WHERE parametr='lic_number'"));
+                Assert.EndsWith("Licenční číslo nesprávné|Licenční číslo není správné, opakujte znovu.", Pomoc.Zpravy.Last());
+
+                VlozKlic(f, "49-00-00-00-00-00");
+                Assert.Equal("490000000000", Pomoc.Sql(f, "SELECT hodnota FROM nastaveni WHERE parametr='lic_number'"));
+                Assert.StartsWith("Licenční číslo je zadáno správně|", Pomoc.Zpravy.Last());
+                string appData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+                f.Close();
+
+                Form1 znovu = Pomoc.Spust(appData);
+                Assert.False(Pomoc.Pole<ToolStripMenuItem>(znovu, "načteníDatToolStripMenuItem").Enabled);
+                Assert.False(Pomoc.Pole<ToolStripMenuItem>(znovu, "aktualizovatDataToolStripMenuItem").Enabled);
+
+                Pomoc.Zpravy.Clear();
+                Pomoc.Volej(znovu, "oAplikaciToolStripMenuItem_Click", null, null);
+                Assert.Equal("O aplikaci|" + znovu.nazevProgramu + " verze: 1.0.0.0. Počet kotlů v licenci: " + znovu.lk, Pomoc.Zpravy.Single());
+                Pomoc.Volej(znovu, "oAplikaciToolStripMenuItem_MouseDown", null, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                Assert.Equal("", Pomoc.Sql(znovu, "SELECT hodnota FROM nastaveni WHERE parametr='lic_number'"));
             });
         }
     }

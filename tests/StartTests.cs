@@ -18,5 +18,16 @@ namespace SiemensDiag.Tests
                 Assert.Empty(Pomoc.Zpravy);
             });
         }
+    
+        [Fact]
+        public void ExitEndsTheProgram()
+        {
+            Pomoc.Ui(() =>
+            {
+                Form1 f = Pomoc.Spust();
+                Pomoc.Volej(f, "ukončitprogramToolStripMenuItem1_Click", null, null);
+                Assert.True(f.IsDisposed);
+            });
+        }
     }
 }
