@@ -43,8 +43,16 @@ namespace SiemensDiag.Tests
             return Pomoc.Pole<TabPage>(f, tab).Controls.OfType<CheckBox>().ToArray();
         }
 
+        /// <summary>Data > Načtení dat z SD karty, choosing slozka in the folder dialog.</summary>
+        static void NactiZKarty(Form1 f, string slozka)
+        {
+            Pomoc.Pole<Ookii.Dialogs.VistaFolderBrowserDialog>(f, "_sampleVistaFolderBrowserDialog").SelectedPath = slozka;
+            Pomoc.ObsluzDialog(d => d.AcceptButton.PerformClick());
+            Pomoc.Volej(f, "načteníDatToolStripMenuItem_Click", null, null);
+        }
+
         [Fact]
-        public void ImportStoresTrendsAndRecordsInBatchesAndSkipsWhatIsAlreadyStored()
+        public void CardImportStoresTrendsAndRecordsInBatchesAndSkipsWhatIsAlreadyStored()
         {
             Pomoc.Ui(() =>
             {
@@ -52,16 +60,22 @@ namespace SiemensDiag.Tests
                 string archiv = Archiv(out f);
                 string[] zaznamy = Enumerable.Range(0, 150).Select(i => Cas(150 - i) + (20 + i % 7) + ".5").ToArray();
                 Pomoc.Trend(Path.Combine(archiv, "11-2026"), 2, "?C", "Smart.B2.PresentValue", zaznamy);
-                Pomoc.Volej(f, "nacteniSouboru", archiv);
+                NactiZKarty(f, Path.Combine(archiv, "11-2026"));
+                Assert.Equal(new[] { "Nesprávná složka|Nevybrali jste složku 'Archive'" }, Pomoc.Zpravy);
+                Assert.Equal(0, Pomoc.Sql(f, "SELECT Count(*) FROM data"));
+
+                NactiZKarty(f, archiv);
                 Assert.Equal(150, Pomoc.Sql(f, "SELECT Count(*) FROM data WHERE id_kotle=1 And trendNumber=2 And type=1"));
                 Assert.Equal(26.5, Pomoc.Sql(f, "SELECT maxValue FROM trends WHERE trendName='Trend02'"));
                 Assert.Equal(20.5, Pomoc.Sql(f, "SELECT minValue FROM trends WHERE trendName='Trend02'"));
                 Assert.Equal(zaznamy.Last().TrimEnd(',').Split(',')[0], ((DateTime)Pomoc.Sql(f, "SELECT nacteny FROM trends")).ToString("yyyy-MM-dd HH:mm:ss"));
+                Assert.Contains(" - čas nahrání dat: ", f.Text);
+                Assert.Single(Krivky(f));
 
-                Pomoc.Volej(f, "nacteniSouboru", archiv);
+                NactiZKarty(f, archiv);
                 Assert.Equal(150, Pomoc.Sql(f, "SELECT Count(*) FROM data"));
                 Assert.Equal(1, Pomoc.Sql(f, "SELECT Count(*) FROM trends"));
-                Assert.Empty(Pomoc.Zpravy);
+                Assert.Single(Pomoc.Zpravy);
             });
         }
 

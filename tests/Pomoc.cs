@@ -68,6 +68,12 @@ namespace SiemensDiag.Tests
             obsluhy[typeof(T)] = f => akce((T)f);
         }
 
+        /// <summary>What to do with the next common dialog (folder or colour choice) once it shows.</summary>
+        public static void ObsluzDialog(Action<Form> akce)
+        {
+            obsluhy[typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic)] = akce;
+        }
+
         static void Hlidej()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
