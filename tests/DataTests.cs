@@ -10,34 +10,6 @@ namespace SiemensDiag.Tests
     /// <summary>Data > Načtení dat z SD karty (called behind the licence check), graph, period, trends and view settings.</summary>
     public class DataTests
     {
-        static string Cas(double hodin)
-        {
-            return DateTime.Now.AddHours(-hodin).ToString("yyyy-MM-dd HH:mm:ss") + ",";
-        }
-
-        /// <summary>Boiler 1 selected; returns the Archive folder of a card copy (not yet imported).</summary>
-        static string Archiv(out Form1 f)
-        {
-            f = Pomoc.Spust();
-            Pomoc.PridejKotel(f, 1, "Alfa");
-            Pomoc.Vyber(f, 1);
-            return Path.Combine(Pomoc.Slozka(), "Archive");
-        }
-
-        static Form1 Importovano(params Action<string>[] trendy)
-        {
-            Form1 f;
-            string archiv = Archiv(out f);
-            foreach (Action<string> t in trendy) t(Path.Combine(archiv, DateTime.Now.ToString("MM-yyyy")));
-            Pomoc.Volej(f, "nacteniSouboru", archiv);
-            return f;
-        }
-
-        static CurveList Krivky(Form1 f)
-        {
-            return Pomoc.Pole<ZedGraphControl>(f, "zedGraphControl1").GraphPane.CurveList;
-        }
-
         static CheckBox[] Boxy(Form1 f, string tab)
         {
             return Pomoc.Pole<TabPage>(f, tab).Controls.OfType<CheckBox>().ToArray();
@@ -57,8 +29,8 @@ namespace SiemensDiag.Tests
             Pomoc.Ui(() =>
             {
                 Form1 f;
-                string archiv = Archiv(out f);
-                string[] zaznamy = Enumerable.Range(0, 150).Select(i => Cas(150 - i) + (20 + i % 7) + ".5").ToArray();
+                string archiv = Pomoc.Archiv(out f);
+                string[] zaznamy = Enumerable.Range(0, 150).Select(i => Pomoc.Cas(150 - i) + (20 + i % 7) + ".5").ToArray();
                 Pomoc.Trend(Path.Combine(archiv, "11-2026"), 2, "?C", "Smart.B2.PresentValue", zaznamy);
                 NactiZKarty(f, Path.Combine(archiv, "11-2026"));
                 Assert.Equal(new[] { "Nesprávná složka|Nevybrali jste složku 'Archive'" }, Pomoc.Zpravy);
@@ -70,7 +42,7 @@ namespace SiemensDiag.Tests
                 Assert.Equal(20.5, Pomoc.Sql(f, "SELECT minValue FROM trends WHERE trendName='Trend02'"));
                 Assert.Equal(zaznamy.Last().TrimEnd(',').Split(',')[0], ((DateTime)Pomoc.Sql(f, "SELECT nacteny FROM trends")).ToString("yyyy-MM-dd HH:mm:ss"));
                 Assert.Contains(" - čas nahrání dat: ", f.Text);
-                Assert.Single(Krivky(f));
+                Assert.Single(Pomoc.Krivky(f));
 
                 NactiZKarty(f, archiv);
                 Assert.Equal(150, Pomoc.Sql(f, "SELECT Count(*) FROM data"));
@@ -84,15 +56,15 @@ namespace SiemensDiag.Tests
         {
             Pomoc.Ui(() =>
             {
-                Form1 f = Importovano(
-                    d => Pomoc.Trend(d, 2, "?C", "Smart.B2.PresentValue", Cas(5) + "60", Cas(4) + "61"),
-                    d => Pomoc.Trend(d, 5, "s", "Smart.TimingActual.PresentValue", Cas(5) + "10", Cas(4) + "12"),
-                    d => Pomoc.Trend(d, 7, "", "Smart.HavTerm.inAlarm", Cas(5) + "0", Cas(4) + "1"),
-                    d => Pomoc.Trend(d, 9, "%", "Smart.Fans.PrimVent.PresentValue", Cas(5) + "30", Cas(4) + "100"),
-                    d => Pomoc.Trend(d, 12, "h", "Smart.BoilerOpHours.ElapsedActiveHour", Cas(5) + "1233", Cas(4) + "1234"));
+                Form1 f = Pomoc.Importovano(
+                    d => Pomoc.Trend(d, 2, "?C", "Smart.B2.PresentValue", Pomoc.Cas(5) + "60", Pomoc.Cas(4) + "61"),
+                    d => Pomoc.Trend(d, 5, "s", "Smart.TimingActual.PresentValue", Pomoc.Cas(5) + "10", Pomoc.Cas(4) + "12"),
+                    d => Pomoc.Trend(d, 7, "", "Smart.HavTerm.inAlarm", Pomoc.Cas(5) + "0", Pomoc.Cas(4) + "1"),
+                    d => Pomoc.Trend(d, 9, "%", "Smart.Fans.PrimVent.PresentValue", Pomoc.Cas(5) + "30", Pomoc.Cas(4) + "100"),
+                    d => Pomoc.Trend(d, 12, "h", "Smart.BoilerOpHours.ElapsedActiveHour", Pomoc.Cas(5) + "1233", Pomoc.Cas(4) + "1234"));
                 Pomoc.Volej(f, "zobrazeníGrafuToolStripMenuItem_Click", null, null);
 
-                CurveList krivky = Krivky(f);
+                CurveList krivky = Pomoc.Krivky(f);
                 Assert.Equal(new[] { "02 B2 teplota kotle (°C)", "05 Doba podání paliva (s)", "07 Havarijní termostat ()", "09 Výkon ventilátoru (%)" }, krivky.Select(k => k.Label.Text));
                 Assert.Equal(new[] { 60.0, 60, 61, 61 }, Enumerable.Range(0, krivky[0].Points.Count).Select(i => krivky[0].Points[i].Y));
                 Assert.Equal(new[] { 105.0, 105, 110, 110 }, Enumerable.Range(0, krivky[2].Points.Count).Select(i => krivky[2].Points[i].Y));
@@ -110,18 +82,18 @@ namespace SiemensDiag.Tests
         {
             Pomoc.Ui(() =>
             {
-                Form1 f = Importovano(d => Pomoc.Trend(d, 2, "?C", "Smart.B2.PresentValue", Cas(30) + "50", Cas(2) + "51"));
+                Form1 f = Pomoc.Importovano(d => Pomoc.Trend(d, 2, "?C", "Smart.B2.PresentValue", Pomoc.Cas(30) + "50", Pomoc.Cas(2) + "51"));
                 Pomoc.Volej(f, "posledních24HodinToolStripMenuItem_Click", null, null);
-                Assert.Equal(2, Krivky(f)[0].Points.Count);
+                Assert.Equal(2, Pomoc.Krivky(f)[0].Points.Count);
                 Pomoc.Volej(f, "poslednírokToolStripMenuItem_Click", null, null);
-                Assert.Equal(4, Krivky(f)[0].Points.Count);
+                Assert.Equal(4, Pomoc.Krivky(f)[0].Points.Count);
 
                 Pomoc.Volej(f, "upřesnitObdobíToolStripMenuItem_Click", null, null);
                 Pomoc.Pole<DateTimePicker>(f, "dateTimePicker1").Value = DateTime.Now.AddHours(-40);
                 Pomoc.Pole<DateTimePicker>(f, "dateTimePicker2").Value = DateTime.Now.AddHours(-20);
                 Pomoc.Volej(f, "button4_Click", null, null);
-                Assert.Equal(2, Krivky(f)[0].Points.Count);
-                Assert.Equal(50, Krivky(f)[0].Points[0].Y);
+                Assert.Equal(2, Pomoc.Krivky(f)[0].Points.Count);
+                Assert.Equal(50, Pomoc.Krivky(f)[0].Points[0].Y);
                 Assert.False(Pomoc.Pole<DateTimePicker>(f, "dateTimePicker1").Visible);
             });
         }
@@ -131,15 +103,15 @@ namespace SiemensDiag.Tests
         {
             Pomoc.Ui(() =>
             {
-                Form1 f = Importovano(
-                    d => Pomoc.Trend(d, 2, "?C", "Smart.B2.PresentValue", Cas(5) + "60", Cas(4) + "61"),
-                    d => Pomoc.Trend(d, 9, "%", "Smart.Fans.PrimVent.PresentValue", Cas(5) + "30", Cas(4) + "100"));
+                Form1 f = Pomoc.Importovano(
+                    d => Pomoc.Trend(d, 2, "?C", "Smart.B2.PresentValue", Pomoc.Cas(5) + "60", Pomoc.Cas(4) + "61"),
+                    d => Pomoc.Trend(d, 9, "%", "Smart.Fans.PrimVent.PresentValue", Pomoc.Cas(5) + "30", Pomoc.Cas(4) + "100"));
                 Pomoc.Volej(f, "zobrazeníGrafuToolStripMenuItem_Click", null, null);
                 Pomoc.Volej(f, "skrýtVšechnyTrendyToolStripMenuItem_Click", null, null);
-                Assert.All(Krivky(f), k => Assert.False(k.IsVisible));
+                Assert.All(Pomoc.Krivky(f), k => Assert.False(k.IsVisible));
                 Assert.All(Boxy(f, "tabPage1").Concat(Boxy(f, "tabPage4")), b => Assert.False(b.Checked));
                 Pomoc.Volej(f, "zobrazitVšechnyTrendyToolStripMenuItem_Click", null, null);
-                Assert.All(Krivky(f), k => Assert.True(k.IsVisible));
+                Assert.All(Pomoc.Krivky(f), k => Assert.True(k.IsVisible));
 
                 Pomoc.Volej(f, "button8_Click", null, null);
                 Pomoc.Volej(f, "uložitSoučasnéZobrazeníGrafuJakoVýchozíToolStripMenuItem_Click", null, null);
@@ -152,8 +124,8 @@ namespace SiemensDiag.Tests
 
                 Form1 znovu = Pomoc.Spust(appData);
                 Assert.False(Boxy(znovu, "tabPage4").Single().Checked);
-                Assert.False(Krivky(znovu)[1].IsVisible);
-                Assert.True(Krivky(znovu)[0].IsVisible);
+                Assert.False(Pomoc.Krivky(znovu)[1].IsVisible);
+                Assert.True(Pomoc.Krivky(znovu)[0].IsVisible);
             });
         }
 
@@ -162,11 +134,11 @@ namespace SiemensDiag.Tests
         {
             Pomoc.Ui(() =>
             {
-                Form1 f = Importovano(d => Pomoc.Trend(d, 2, "?C", "Smart.B2.PresentValue", Cas(5) + "60", Cas(4) + "61"));
+                Form1 f = Pomoc.Importovano(d => Pomoc.Trend(d, 2, "?C", "Smart.B2.PresentValue", Pomoc.Cas(5) + "60", Pomoc.Cas(4) + "61"));
                 Pomoc.Volej(f, "odstraněníVšechDatToolStripMenuItem_Click", null, null);
                 Assert.Equal(0, Pomoc.Sql(f, "SELECT Count(*) FROM data"));
                 Assert.Equal(0, Pomoc.Sql(f, "SELECT Count(*) FROM trends"));
-                Assert.Empty(Krivky(f));
+                Assert.Empty(Pomoc.Krivky(f));
             });
         }
     }

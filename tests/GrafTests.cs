@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -11,32 +10,15 @@ namespace SiemensDiag.Tests
     /// <summary>Nastavení > Správa barev trendů (Form4) and the curves CreateGraph draws.</summary>
     public class GrafTests
     {
-        static string Cas(double hodin)
-        {
-            return DateTime.Now.AddHours(-hodin).ToString("yyyy-MM-dd HH:mm:ss") + ",";
-        }
-
-        /// <summary>A boiler with trends 11 (°C), 12 (operating hours) and 13 (°C), imported from a card copy.</summary>
-        static Form1 KotelSTrendy()
-        {
-            Form1 f = Pomoc.Spust();
-            Pomoc.PridejKotel(f, 1, "Alfa");
-            Pomoc.Vyber(f, 1);
-            string archiv = Path.Combine(Pomoc.Slozka(), "Archive");
-            string obdobi = Path.Combine(archiv, DateTime.Now.ToString("MM-yyyy"));
-            Pomoc.Trend(obdobi, 11, "?C", "Smart.B2.PresentValue", Cas(5) + "60.5", Cas(4) + "61.5");
-            Pomoc.Trend(obdobi, 12, "h", "Smart.BoilerOpHours.ElapsedActiveHour", Cas(5) + "1233", Cas(4) + "1234");
-            Pomoc.Trend(obdobi, 13, "?C", "Smart.B8.PresentValue", Cas(5) + "120", Cas(4) + "130");
-            Pomoc.Volej(f, "nacteniSouboru", archiv);
-            return f;
-        }
-
         [Fact]
         public void AColourSetInForm4ColoursItsOwnCurveAndCheckBox()
         {
             Pomoc.Ui(() =>
             {
-                Form1 f = KotelSTrendy();
+                Form1 f = Pomoc.Importovano(
+                    d => Pomoc.Trend(d, 11, "?C", "Smart.B2.PresentValue", Pomoc.Cas(5) + "60.5", Pomoc.Cas(4) + "61.5"),
+                    d => Pomoc.Trend(d, 12, "h", "Smart.BoilerOpHours.ElapsedActiveHour", Pomoc.Cas(5) + "1233", Pomoc.Cas(4) + "1234"),
+                    d => Pomoc.Trend(d, 13, "?C", "Smart.B8.PresentValue", Pomoc.Cas(5) + "120", Pomoc.Cas(4) + "130"));
                 Color nova = Color.FromArgb(0x12, 0x34, 0x56);
                 Pomoc.Obsluz<Form4>(d =>
                 {
@@ -50,7 +32,7 @@ namespace SiemensDiag.Tests
                 Pomoc.Volej(f, "správaBarevTrendůToolStripMenuItem_Click", null, null);
 
                 Assert.Equal("#123456", Pomoc.Sql(f, "SELECT color FROM trend_set WHERE trend_number=13"));
-                CurveList krivky = Pomoc.Pole<ZedGraphControl>(f, "zedGraphControl1").GraphPane.CurveList;
+                CurveList krivky = Pomoc.Krivky(f);
                 Assert.Equal(2, krivky.Count);
                 Assert.Equal(nova.ToArgb(), krivky[1].Color.ToArgb());
                 Color barva11 = ColorTranslator.FromHtml((string)Pomoc.Sql(f, "SELECT color FROM trend_set WHERE trend_number=11"));

@@ -11,6 +11,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using SiemensDiag;
+using ZedGraph;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -153,6 +154,35 @@ namespace SiemensDiag.Tests
             string[] radky = new[] { "1,Trend" + nn + ",-," + jednotka + "," + popis }
                 .Concat(zaznamy.Select(z => z.Split(',')[0] + ",0," + nn + ",1," + z.Split(',')[1])).ToArray();
             File.WriteAllLines(Path.Combine(slozka, "Trend" + nn + "_01.csv"), radky);
+        }
+
+        public static string Cas(double hodin)
+        {
+            return DateTime.Now.AddHours(-hodin).ToString("yyyy-MM-dd HH:mm:ss") + ",";
+        }
+
+        /// <summary>Boiler 1 selected; returns the Archive folder of a card copy (not yet imported).</summary>
+        public static string Archiv(out Form1 f)
+        {
+            f = Spust();
+            PridejKotel(f, 1, "Alfa");
+            Vyber(f, 1);
+            return Path.Combine(Slozka(), "Archive");
+        }
+
+        /// <summary>Boiler 1 selected, with the trends written by trendy imported from a card copy.</summary>
+        public static Form1 Importovano(params Action<string>[] trendy)
+        {
+            Form1 f;
+            string archiv = Archiv(out f);
+            foreach (Action<string> t in trendy) t(Path.Combine(archiv, DateTime.Now.ToString("MM-yyyy")));
+            Volej(f, "nacteniSouboru", archiv);
+            return f;
+        }
+
+        public static CurveList Krivky(Form1 f)
+        {
+            return Pole<ZedGraphControl>(f, "zedGraphControl1").GraphPane.CurveList;
         }
 
         public static int VolnyPort()
