@@ -29,5 +29,19 @@ namespace SiemensDiag.Tests
                 Assert.True(f.IsDisposed);
             });
         }
+    
+        [Fact]
+        public void AFailingStatementShowsItsSqlErrorAndTheConnectionStaysUsable()
+        {
+            Pomoc.Ui(() =>
+            {
+                Form1 f = Pomoc.Spust();
+                Pomoc.Sql(f, "DROP TABLE trend_set");
+                Pomoc.Volej(f, "zobrazeníGrafuToolStripMenuItem_Click", null, null);
+                Assert.StartsWith("|Nastala chyba v SQL ", Assert.Single(Pomoc.Zpravy));
+                Assert.Contains("trend_set", Pomoc.Zpravy[0]);
+                Assert.Equal(0, Pomoc.Sql(f, "SELECT Count(*) FROM kotle"));
+            });
+        }
     }
 }
