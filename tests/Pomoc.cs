@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -69,7 +68,7 @@ namespace SiemensDiag.Tests
             obsluhy[typeof(T)] = f => akce((T)f);
         }
 
-        /// <summary>What to do with the next common dialog (folder or colour choice) once it shows.</summary>
+        /// <summary>What to do with the next common dialog (such as the folder choice) once it shows.</summary>
         public static void ObsluzDialog(Action<Form> akce)
         {
             obsluhy[typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic)] = akce;
