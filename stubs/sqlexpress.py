@@ -206,13 +206,11 @@ class Connection:
         return data
 
     def tds_packets(self, kind, payload):
-        out, size, n = b"", self.packet_size - 8, 0
-        for start in range(0, max(len(payload), 1), size):
+        size = self.packet_size - 8
+        for n, start in enumerate(range(0, max(len(payload), 1), size), 1):
             part = payload[start:start + size]
             last = start + size >= len(payload)
-            n += 1
-            out_packet = struct.pack(">BBHHBB", kind, 1 if last else 0, len(part) + 8, 0, n % 256, 0) + part
-            yield out_packet
+            yield struct.pack(">BBHHBB", kind, 1 if last else 0, len(part) + 8, 0, n % 256, 0) + part
 
     def smp(self, flags, sid, data=b""):
         session = self.sessions.setdefault(sid, {"seq": 0, "got": 0, "data": b""})
