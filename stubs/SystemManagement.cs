@@ -1,6 +1,7 @@
 // Stand-in for System.Management's WMI classes, which throw NotImplementedException under Mono.
 // Only Win32_BIOS is known: one instance whose SerialNumber is this machine's serial from
-// /sys/class/dmi/id/product_serial, and no instance when that cannot be read.
+// /sys/class/dmi/id/product_serial, or /etc/machine-id on a machine without a DMI table (such as
+// a container), and no instance when neither can be read.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,7 +33,8 @@ namespace System.Management
             try
             {
                 ManagementObject bios = new ManagementObject();
-                bios["SerialNumber"] = File.ReadAllText("/sys/class/dmi/id/product_serial").Trim();
+                string serial = File.Exists("/sys/class/dmi/id/product_serial") ? "/sys/class/dmi/id/product_serial" : "/etc/machine-id";
+                bios["SerialNumber"] = File.ReadAllText(serial).Trim();
                 collection.items.Add(bios);
             }
             catch (Exception) { }

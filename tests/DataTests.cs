@@ -1,6 +1,8 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using ZedGraph;
@@ -88,14 +90,38 @@ namespace SiemensDiag.Tests
                 Pomoc.Volej(f, "poslednírokToolStripMenuItem_Click", null, null);
                 Assert.Equal(4, Pomoc.Krivky(f)[0].Points.Count);
 
+                ZedGraphControl graf = Pomoc.Pole<ZedGraphControl>(f, "zedGraphControl1");
+                Rectangle puvodni = graf.Bounds;
+                Pomoc.Volej(f, "upřesnitObdobíToolStripMenuItem_Click", null, null);
+                Assert.True(Pomoc.Pole<DateTimePicker>(f, "dateTimePicker1").Visible);
+                Assert.NotEqual(puvodni, graf.Bounds);
+                Pomoc.Pole<Button>(f, "button5").PerformClick();
+                Assert.Equal(puvodni, graf.Bounds);
+                Assert.False(Pomoc.Pole<DateTimePicker>(f, "dateTimePicker1").Visible);
+                Assert.True(Pomoc.Pole<ToolStripMenuItem>(f, "upřesnitObdobíToolStripMenuItem").Enabled);
+
                 Pomoc.Volej(f, "upřesnitObdobíToolStripMenuItem_Click", null, null);
                 Pomoc.Pole<DateTimePicker>(f, "dateTimePicker1").Value = DateTime.Now.AddHours(-40);
                 Pomoc.Pole<DateTimePicker>(f, "dateTimePicker2").Value = DateTime.Now.AddHours(-20);
-                Pomoc.Volej(f, "button4_Click", null, null);
+                Pomoc.Pole<Button>(f, "button4").PerformClick();
                 Assert.Equal(2, Pomoc.Krivky(f)[0].Points.Count);
                 Assert.Equal(50, Pomoc.Krivky(f)[0].Points[0].Y);
-                Assert.False(Pomoc.Pole<DateTimePicker>(f, "dateTimePicker1").Visible);
+                Assert.Equal(puvodni, graf.Bounds);
+
+                Pomoc.Volej(f, "upřesnitObdobíToolStripMenuItem_Click", null, null);
+                Pomoc.Pole<DateTimePicker>(f, "dateTimePicker1").Value = DateTime.Now.AddDays(-9);
+                Pomoc.Pole<DateTimePicker>(f, "dateTimePicker2").Value = DateTime.Now.AddDays(-8);
+                Pomoc.Pole<Button>(f, "button4").PerformClick();
+                Assert.Equal(0, Pomoc.Krivky(f)[0].Points.Count);
+                Assert.Empty(Boxy(f, "tabPage1"));
+                Assert.Empty(Pomoc.Zpravy);
             });
+        }
+
+        /// <summary>A click on a trend's check box, as the user makes it: the box toggles and its Click runs.</summary>
+        static void Klikni(CheckBox box)
+        {
+            typeof(CheckBox).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
         }
 
         [Fact]
@@ -105,39 +131,59 @@ namespace SiemensDiag.Tests
             {
                 Form1 f = Pomoc.Importovano(
                     d => Pomoc.Trend(d, 2, "?C", "Smart.B2.PresentValue", Pomoc.Cas(5) + "60", Pomoc.Cas(4) + "61"),
+                    d => Pomoc.Trend(d, 5, "s", "Smart.TimingActual.PresentValue", Pomoc.Cas(5) + "10", Pomoc.Cas(4) + "12"),
+                    d => Pomoc.Trend(d, 7, "", "Smart.HavTerm.inAlarm", Pomoc.Cas(5) + "0", Pomoc.Cas(4) + "1"),
                     d => Pomoc.Trend(d, 9, "%", "Smart.Fans.PrimVent.PresentValue", Pomoc.Cas(5) + "30", Pomoc.Cas(4) + "100"));
                 Pomoc.Volej(f, "zobrazeníGrafuToolStripMenuItem_Click", null, null);
                 Pomoc.Volej(f, "skrýtVšechnyTrendyToolStripMenuItem_Click", null, null);
                 Assert.All(Pomoc.Krivky(f), k => Assert.False(k.IsVisible));
-                Assert.All(Boxy(f, "tabPage1").Concat(Boxy(f, "tabPage4")), b => Assert.False(b.Checked));
+                Assert.All(new[] { "tabPage1", "tabPage2", "tabPage3", "tabPage4" }.SelectMany(t => Boxy(f, t)), b => Assert.False(b.Checked));
                 Pomoc.Volej(f, "zobrazitVšechnyTrendyToolStripMenuItem_Click", null, null);
                 Assert.All(Pomoc.Krivky(f), k => Assert.True(k.IsVisible));
 
-                Pomoc.Volej(f, "button8_Click", null, null);
+                TabControl taby = Pomoc.Pole<TabControl>(f, "tabControl1");
+                foreach (TabPage tab in taby.TabPages)
+                {
+                    taby.SelectedTab = tab;
+                    CurveItem krivka = Pomoc.Krivky(f)[Convert.ToInt32(Boxy(f, tab.Name).Single().Tag)];
+                    tab.Controls.OfType<Button>().Single(b => b.Text == "Skrýt všechny").PerformClick();
+                    Assert.Equal(new[] { krivka }, Pomoc.Krivky(f).Where(k => !k.IsVisible));
+                    tab.Controls.OfType<Button>().Single(b => b.Text == "Zobrazit všechny").PerformClick();
+                    Assert.All(Pomoc.Krivky(f), k => Assert.True(k.IsVisible));
+                }
+
+                Klikni(Boxy(f, "tabPage4").Single());
+                Assert.False(Pomoc.Krivky(f)[3].IsVisible);
+                Pomoc.Volej(f, "zobrazeníGrafuToolStripMenuItem_Click", null, null);
+                Assert.False(Boxy(f, "tabPage4").Single().Checked);
+                Assert.False(Pomoc.Krivky(f)[3].IsVisible);
+                Assert.Equal("False", Pomoc.Sql(f, "SELECT akt_view FROM trend_set WHERE trend_number=9"));
                 Pomoc.Volej(f, "uložitSoučasnéZobrazeníGrafuJakoVýchozíToolStripMenuItem_Click", null, null);
                 Assert.Equal("False", Pomoc.Sql(f, "SELECT def_view FROM trend_set WHERE trend_number=9"));
                 Assert.Equal("True", Pomoc.Sql(f, "SELECT def_view FROM trend_set WHERE trend_number=2"));
-                Pomoc.Volej(f, "zobrazeníGrafuToolStripMenuItem_Click", null, null);
-                Assert.Equal("False", Pomoc.Sql(f, "SELECT akt_view FROM trend_set WHERE trend_number=9"));
                 string appData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
                 f.Close();
 
                 Form1 znovu = Pomoc.Spust(appData);
                 Assert.False(Boxy(znovu, "tabPage4").Single().Checked);
-                Assert.False(Pomoc.Krivky(znovu)[1].IsVisible);
+                Assert.False(Pomoc.Krivky(znovu)[3].IsVisible);
                 Assert.True(Pomoc.Krivky(znovu)[0].IsVisible);
             });
         }
 
         [Fact]
-        public void DeletingTheBoilersDataEmptiesTheGraph()
+        public void DeletingTheBoilersDataEmptiesTheGraphAndKeepsOtherBoilers()
         {
             Pomoc.Ui(() =>
             {
                 Form1 f = Pomoc.Importovano(d => Pomoc.Trend(d, 2, "?C", "Smart.B2.PresentValue", Pomoc.Cas(5) + "60", Pomoc.Cas(4) + "61"));
+                Pomoc.Sql(f, "INSERT INTO trends (trendId,userId,trendName,unit,description,id_kotle) SELECT trendId,userId,trendName,unit,description,2 FROM trends");
+                Pomoc.Sql(f, "INSERT INTO data (trendId,userId,trendNumber,type,value,time,id_kotle) SELECT trendId,userId,trendNumber,type,value,time,2 FROM data");
                 Pomoc.Volej(f, "odstraněníVšechDatToolStripMenuItem_Click", null, null);
-                Assert.Equal(0, Pomoc.Sql(f, "SELECT Count(*) FROM data"));
-                Assert.Equal(0, Pomoc.Sql(f, "SELECT Count(*) FROM trends"));
+                Assert.Equal(0, Pomoc.Sql(f, "SELECT Count(*) FROM data WHERE id_kotle=1"));
+                Assert.Equal(0, Pomoc.Sql(f, "SELECT Count(*) FROM trends WHERE id_kotle=1"));
+                Assert.Equal(2, Pomoc.Sql(f, "SELECT Count(*) FROM data WHERE id_kotle=2"));
+                Assert.Equal(1, Pomoc.Sql(f, "SELECT Count(*) FROM trends WHERE id_kotle=2"));
                 Assert.Empty(Pomoc.Krivky(f));
             });
         }

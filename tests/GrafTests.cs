@@ -7,7 +7,7 @@ using ZedGraph;
 
 namespace SiemensDiag.Tests
 {
-    /// <summary>Nastavení > Správa barev trendů (Form4) and the curves CreateGraph draws.</summary>
+    /// <summary>Nastavení > Správa barev trendů (Form4), the legend font size and the curves CreateGraph draws.</summary>
     public class GrafTests
     {
         [Fact]
@@ -39,6 +39,24 @@ namespace SiemensDiag.Tests
                 Assert.Equal(barva11.ToArgb(), krivky[0].Color.ToArgb());
                 CheckBox box = Pomoc.Pole<TabPage>(f, "tabPage1").Controls.OfType<CheckBox>().Single(c => c.Name.StartsWith("Trend13"));
                 Assert.Equal(nova.ToArgb(), box.ForeColor.ToArgb());
+            });
+        }
+
+        [Fact]
+        public void TheLegendFontSizeIsStoredAndReadBackAtTheNextRedraw()
+        {
+            Pomoc.Ui(() =>
+            {
+                Form1 f = Pomoc.Spust();
+                FontSpec pismo = Pomoc.Pole<ZedGraphControl>(f, "zedGraphControl1").GraphPane.Legend.FontSpec;
+                Assert.Equal(12, pismo.Size);
+                Pomoc.Volej(f, "zvětšitPísmoToolStripMenuItem_Click", null, null);
+                Pomoc.Volej(f, "zvětšitPísmoToolStripMenuItem_Click", null, null);
+                Pomoc.Volej(f, "zmenšitPísmoToolStripMenuItem_Click", null, null);
+                Assert.Equal("13", Pomoc.Sql(f, "SELECT hodnota FROM nastaveni WHERE parametr='legend_font_size'"));
+                pismo.Size = 8;
+                Pomoc.Volej(f, "zobrazeníGrafuToolStripMenuItem_Click", null, null);
+                Assert.Equal(13, pismo.Size);
             });
         }
     }

@@ -63,9 +63,13 @@ namespace SiemensDiag.Tests
             {
                 Form1 f = Pomoc.Spust();
                 Registruj(f, "Novák");
-                VlozKlic(f, "49-00-00-00-00-01");
-                Assert.Equal("", Pomoc.Sql(f, "SELECT hodnota FROM nastaveni WHERE parametr='lic_number'"));
-                Assert.EndsWith("Licenční číslo nesprávné|Licenční číslo není správné, opakujte znovu.", Pomoc.Zpravy.Last());
+                foreach (string chybny in new[] { "49-00-00-00-00-01", "49-00-00-00-00", "49-00-00-00-00-0G" })
+                {
+                    Pomoc.Zpravy.Clear();
+                    VlozKlic(f, chybny);
+                    Assert.Equal("", Pomoc.Sql(f, "SELECT hodnota FROM nastaveni WHERE parametr='lic_number'"));
+                    Assert.EndsWith("Licenční číslo nesprávné|Licenční číslo není správné, opakujte znovu.", Pomoc.Zpravy.Single());
+                }
 
                 VlozKlic(f, "49-00-00-00-00-00");
                 Assert.Equal("490000000000", Pomoc.Sql(f, "SELECT hodnota FROM nastaveni WHERE parametr='lic_number'"));
@@ -73,7 +77,10 @@ namespace SiemensDiag.Tests
                 string appData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
                 f.Close();
 
+                Pomoc.Zpravy.Clear();
                 Form1 znovu = Pomoc.Spust(appData);
+                Assert.Equal("Licenční klíč neplatný|Zadaný licenční klíč není určen pro tuto instanci. Obraťte se na podporu LANRERENu", Pomoc.Zpravy.Single());
+                Assert.Equal("DEMO verze – LANREREN Historix", znovu.Text);
                 Assert.False(Pomoc.Pole<ToolStripMenuItem>(znovu, "načteníDatToolStripMenuItem").Enabled);
                 Assert.False(Pomoc.Pole<ToolStripMenuItem>(znovu, "aktualizovatDataToolStripMenuItem").Enabled);
 
