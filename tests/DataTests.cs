@@ -17,6 +17,15 @@ namespace SiemensDiag.Tests
             return Pomoc.Pole<TabPage>(f, tab).Controls.OfType<CheckBox>().ToArray();
         }
 
+        /// <summary>Writes into slozka one trend for each tab: °C, s, status and %, two values each.</summary>
+        static void TrendNaKazdeZalozce(string slozka)
+        {
+            Pomoc.Trend(slozka, 2, "?C", "Smart.B2.PresentValue", Pomoc.Cas(5) + "60", Pomoc.Cas(4) + "61");
+            Pomoc.Trend(slozka, 5, "s", "Smart.TimingActual.PresentValue", Pomoc.Cas(5) + "10", Pomoc.Cas(4) + "12");
+            Pomoc.Trend(slozka, 7, "", "Smart.HavTerm.inAlarm", Pomoc.Cas(5) + "0", Pomoc.Cas(4) + "1");
+            Pomoc.Trend(slozka, 9, "%", "Smart.Fans.PrimVent.PresentValue", Pomoc.Cas(5) + "30", Pomoc.Cas(4) + "100");
+        }
+
         /// <summary>Data > Načtení dat z SD karty, choosing slozka in the folder dialog.</summary>
         static void NactiZKarty(Form1 f, string slozka)
         {
@@ -58,11 +67,7 @@ namespace SiemensDiag.Tests
         {
             Pomoc.Ui(() =>
             {
-                Form1 f = Pomoc.Importovano(
-                    d => Pomoc.Trend(d, 2, "?C", "Smart.B2.PresentValue", Pomoc.Cas(5) + "60", Pomoc.Cas(4) + "61"),
-                    d => Pomoc.Trend(d, 5, "s", "Smart.TimingActual.PresentValue", Pomoc.Cas(5) + "10", Pomoc.Cas(4) + "12"),
-                    d => Pomoc.Trend(d, 7, "", "Smart.HavTerm.inAlarm", Pomoc.Cas(5) + "0", Pomoc.Cas(4) + "1"),
-                    d => Pomoc.Trend(d, 9, "%", "Smart.Fans.PrimVent.PresentValue", Pomoc.Cas(5) + "30", Pomoc.Cas(4) + "100"),
+                Form1 f = Pomoc.Importovano(TrendNaKazdeZalozce,
                     d => Pomoc.Trend(d, 12, "h", "Smart.BoilerOpHours.ElapsedActiveHour", Pomoc.Cas(5) + "1233", Pomoc.Cas(4) + "1234"));
                 Pomoc.Volej(f, "zobrazeníGrafuToolStripMenuItem_Click", null, null);
 
@@ -129,11 +134,7 @@ namespace SiemensDiag.Tests
         {
             Pomoc.Ui(() =>
             {
-                Form1 f = Pomoc.Importovano(
-                    d => Pomoc.Trend(d, 2, "?C", "Smart.B2.PresentValue", Pomoc.Cas(5) + "60", Pomoc.Cas(4) + "61"),
-                    d => Pomoc.Trend(d, 5, "s", "Smart.TimingActual.PresentValue", Pomoc.Cas(5) + "10", Pomoc.Cas(4) + "12"),
-                    d => Pomoc.Trend(d, 7, "", "Smart.HavTerm.inAlarm", Pomoc.Cas(5) + "0", Pomoc.Cas(4) + "1"),
-                    d => Pomoc.Trend(d, 9, "%", "Smart.Fans.PrimVent.PresentValue", Pomoc.Cas(5) + "30", Pomoc.Cas(4) + "100"));
+                Form1 f = Pomoc.Importovano(TrendNaKazdeZalozce);
                 Pomoc.Volej(f, "zobrazeníGrafuToolStripMenuItem_Click", null, null);
                 Pomoc.Volej(f, "skrýtVšechnyTrendyToolStripMenuItem_Click", null, null);
                 Assert.All(Pomoc.Krivky(f), k => Assert.False(k.IsVisible));
