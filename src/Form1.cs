@@ -1840,6 +1840,7 @@ namespace SiemensDiag
                 if (sArray[2].ToString() == "<DIR>")
                 {
                     novyFTPdownload2(ftpConn, sArray[3].ToString(), parent + aktdir + "\\");
+                    progressBar1.Maximum = soucetA;
                 }
                 else
                 {

@@ -74,6 +74,7 @@ namespace SiemensDiag
             f.vybranykotel = idKotle;
             f.ulozVybrany();
             f.nactiKotel();
+            f.button2_Click(null, null);
             Close();
         }
 

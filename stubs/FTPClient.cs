@@ -51,11 +51,12 @@ namespace FTPClient
             return client.GetListing(client.GetWorkingDirectory(), options);
         }
 
-        /// <summary>Names of the entries of the current folder.</summary>
+        /// <summary>Names of the folders in the current folder (its one caller enters each as a folder).</summary>
         public ArrayList Dir()
         {
             ArrayList names = new ArrayList();
-            foreach (FtpListItem item in Listing(FtpListOption.Auto)) names.Add(item.Name);
+            foreach (FtpListItem item in Listing(FtpListOption.Auto))
+                if (item.Type == FtpObjectType.Directory) names.Add(item.Name);
             return names;
         }
 

@@ -26,6 +26,9 @@ namespace SiemensDiag.Tests
                 DateTime cas = DateTime.Today.AddDays(-1).AddHours(13).AddMinutes(7);
                 Pomoc.Trend(Path.Combine(koren, "Archive", obdobi), 2, "?C", "Smart.B2.PresentValue", "2026-11-20 10:00:00,65.5", "2026-11-20 10:10:00,66.5");
                 Pomoc.Trend(Path.Combine(koren, "Archive", DateTime.Now.ToString("MM-yyyy")), 3, "%", "Smart.Fans.PrimVent.PresentValue", "2026-11-20 10:00:00,40");
+                Pomoc.Trend(Path.Combine(koren, "Archive", obdobi), 5, "s", "Smart.TimingActual.PresentValue", "2026-11-20 10:00:00,10");
+                Pomoc.Trend(Path.Combine(koren, "Archive", obdobi, "21"), 4, "?C", "Smart.B4.PresentValue", "2026-11-20 10:00:00,55");
+                Pomoc.Trend(Path.Combine(koren, "Archive"), 6, "?C", "Smart.B6.PresentValue", "2026-11-20 10:00:00,45");
                 File.SetLastWriteTime(Path.Combine(koren, "Archive", obdobi, "Trend02_01.csv"), cas);
                 int port = Pomoc.VolnyPort();
                 Process ftp = SpustFtp(koren, port);
@@ -36,13 +39,16 @@ namespace SiemensDiag.Tests
                     Pomoc.Vyber(f, 1);
                     Pomoc.Volej(f, "novyFTPdownload");
                     string mistni = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LANREREN Historix", "1", "Archive", obdobi);
-                                        Assert.Equal(cas, File.GetLastWriteTime(Path.Combine(mistni, "Trend02_01.csv")));
+                    Assert.Equal(cas, File.GetLastWriteTime(Path.Combine(mistni, "Trend02_01.csv")));
                     Assert.Equal(cas, File.GetCreationTime(Path.Combine(mistni, "Trend02_01.csv")));
                     Assert.True(File.Exists(Path.Combine(mistni, "..", DateTime.Now.ToString("MM-yyyy"), "Trend03_01.csv")));
-                    Assert.Equal(3, Pomoc.Sql(f, "SELECT Count(*) FROM data WHERE id_kotle=1"));
+                    Assert.True(File.Exists(Path.Combine(mistni, "Trend05_01.csv")));
+                    Assert.True(File.Exists(Path.Combine(mistni, "21", "Trend04_01.csv")));
+                    Assert.Equal(5, Pomoc.Sql(f, "SELECT Count(*) FROM data WHERE id_kotle=1"));
+                    Assert.Empty(Pomoc.Zpravy);
 
                     Pomoc.Volej(f, "novyFTPdownload");
-                    Assert.Equal(3, Pomoc.Sql(f, "SELECT Count(*) FROM data WHERE id_kotle=1"));
+                    Assert.Equal(5, Pomoc.Sql(f, "SELECT Count(*) FROM data WHERE id_kotle=1"));
                     Assert.Empty(Pomoc.Zpravy);
 
                     ftp.Kill();

@@ -111,6 +111,22 @@ namespace SiemensDiag.Tests
         }
 
         [Fact]
+        public void ANewBoilerIsDrawnAtOnce()
+        {
+            Pomoc.Ui(() =>
+            {
+                Form1 f = Pomoc.Importovano(d => Pomoc.Trend(d, 2, "?C", "Smart.B2.PresentValue", Pomoc.Cas(5) + "60", Pomoc.Cas(4) + "61"));
+                f.button2_Click(null, null);
+                Assert.NotEqual(0, Pomoc.Krivky(f)[0].Points.Count);
+                VlozKotel(f, "Beta", "80");
+                Assert.Equal(2, f.vybranykotel);
+                Assert.All(Pomoc.Krivky(f), k => Assert.Equal(0, k.Points.Count));
+                Assert.Empty(new[] { "tabPage1", "tabPage2", "tabPage3", "tabPage4" }.SelectMany(t => Pomoc.Pole<TabPage>(f, t).Controls.OfType<CheckBox>()));
+                Assert.Empty(Pomoc.Zpravy);
+            });
+        }
+
+        [Fact]
         public void APortThatIsNotANumberStoresNothing()
         {
             Pomoc.Ui(() =>
