@@ -12,7 +12,7 @@ namespace SiemensDiag.Tests
     /// <summary>Data > Načtení dat z SD karty (called behind the licence check), graph, period, trends and view settings.</summary>
     public class DataTests
     {
-        static CheckBox[] Boxy(Form1 f, string tab)
+        internal static CheckBox[] Boxy(Form1 f, string tab)
         {
             return Pomoc.Pole<TabPage>(f, tab).Controls.OfType<CheckBox>().ToArray();
         }

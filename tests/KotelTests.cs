@@ -121,7 +121,7 @@ namespace SiemensDiag.Tests
                 VlozKotel(f, "Beta", "80");
                 Assert.Equal(2, f.vybranykotel);
                 Assert.All(Pomoc.Krivky(f), k => Assert.Equal(0, k.Points.Count));
-                Assert.Empty(new[] { "tabPage1", "tabPage2", "tabPage3", "tabPage4" }.SelectMany(t => Pomoc.Pole<TabPage>(f, t).Controls.OfType<CheckBox>()));
+                Assert.Empty(new[] { "tabPage1", "tabPage2", "tabPage3", "tabPage4" }.SelectMany(t => DataTests.Boxy(f, t)));
                 Assert.Empty(Pomoc.Zpravy);
             });
         }
