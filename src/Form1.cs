@@ -244,11 +244,11 @@ namespace SiemensDiag
        
         /// <summary>
         /// The tooltip shows the checkbox Name, which holds the full trend label including the
-        /// "Trend" prefix.
+        /// "Trend" prefix. One ToolTip serves every hover.
         /// </summary>
+        private ToolTip ToolTip1 = new ToolTip();
         public void vytvorCheckBox2Hover(object sender, EventArgs e)
         {
-            ToolTip ToolTip1 = new ToolTip();
             ToolTip1.AutoPopDelay = 4000;
             ToolTip1.InitialDelay = 250;
             ToolTip1.ReshowDelay = 125;
@@ -622,24 +622,28 @@ namespace SiemensDiag
                     // = 25 %.
                     pd_x = i * 100 / pd_max;
                     Thread.Sleep(5);
-                    // An exception here is not caught per file. It lands in the outer catch and
-                    // skips the rest of this folder's files, though subfolders are still scanned.
-                    DateTime tm = vratDatumPrvnihoZaznamu(di.FullName + "\\" + fi.Name);
-                    // The trend number sits 9 characters from the end. In "Trend29_54.csv" (14
-                    // characters), index 5 gives "29", so names must keep the "TrendNN_XX.csv"
-                    // shape.
-                    DateTime dt = aktual[Convert.ToInt32(fi.Name.Substring(fi.Name.Length - 9, 2)), 0];
-                    if (fi.CreationTime > dt)
+                    // A file with a malformed name or first record is reported and skipped, and
+                    // the rest of the folder is still read.
+                    try
                     {
-                        if (tm > dt)
+                        DateTime tm = vratDatumPrvnihoZaznamu(di.FullName + "\\" + fi.Name);
+                        // The trend number sits 9 characters from the end. In "Trend29_54.csv" (14
+                        // characters), index 5 gives "29", so names must keep the "TrendNN_XX.csv"
+                        // shape.
+                        DateTime dt = aktual[Convert.ToInt32(fi.Name.Substring(fi.Name.Length - 9, 2)), 0];
+                        if (fi.CreationTime > dt)
                         {
-                            try
+                            if (tm > dt)
                             {
-                                importData(di.FullName + "\\" + fi.Name, fi.CreationTime);
+                                try
+                                {
+                                    importData(di.FullName + "\\" + fi.Name, fi.CreationTime);
+                                }
+                                catch (Exception e1) { MessageBox.Show(e1.Message); }
                             }
-                            catch (Exception e1) { MessageBox.Show(e1.Message); }
                         }
                     }
+                    catch (Exception e2) { MessageBox.Show(fi.Name + ": " + e2.Message); }
                     i++;
                 }
             }
@@ -1040,22 +1044,25 @@ namespace SiemensDiag
             string line;
             StreamReader objfile = new StreamReader(Filename);
             DateTime datum = DateTime.Now;
-            while ((line = objfile.ReadLine()) != null && radek < 2)
+            try
             {
-                if (radek == 0) { }
-                else
+                while ((line = objfile.ReadLine()) != null && radek < 2)
                 {
-                    string[] list = line.Split(',');
-                    if (list[0].Substring(0, 1) == "x") list[3] = "2";
-                    else datum = DateTime.Parse(list[0]);
-                    if (list[3] == "1")
+                    if (radek == 0) { }
+                    else
                     {
-                        decimal hhh = Convert.ToDecimal(list[4].Replace('.', ','));
+                        string[] list = line.Split(',');
+                        if (list[0].Substring(0, 1) == "x") list[3] = "2";
+                        else datum = DateTime.Parse(list[0]);
+                        if (list[3] == "1")
+                        {
+                            decimal hhh = Convert.ToDecimal(list[4].Replace('.', ','));
+                        }
                     }
+                    radek++;
                 }
-                radek++;
             }
-            objfile.Close();
+            finally { objfile.Close(); }
             return datum;
         }
         /// <summary>
@@ -1165,6 +1172,7 @@ namespace SiemensDiag
         {
             // Only IOException is caught here, so a locked file is skipped silently. Any other
             // exception reaches the caller, which reports it.
+            StreamReader objfile = null;
             try
             {
                 int trendId = 1;
@@ -1224,7 +1232,7 @@ namespace SiemensDiag
                 progressDialog1.Description = "Průběh: " + pd_x + "%";
                 pole_sql = "";
                 poc_sql = 0;
-                StreamReader objfile = new StreamReader(Filename);
+                objfile = new StreamReader(Filename);
                 while ((query = objfile.ReadLine()) != null)
                 {
                     if (i1 == 0)
@@ -1242,7 +1250,7 @@ namespace SiemensDiag
                             }
                             catch { }
                             userId = list[0];
-                            query = "INSERT INTO trends (trendId,userId,trendName,unit,description,minvalue,maxvalue,id_kotle) VALUES (" + trendId + ",@userId,@trendName,@unit,@description,-999999,999999," + vybranykotel + ")";
+                            query = "INSERT INTO trends (trendId,userId,trendName,unit,description,minvalue,maxvalue,id_kotle) VALUES (" + trendId + ",@userId,@trendName,@unit,@description,999999,-999999," + vybranykotel + ")";
                             cmd = new SqlCommand(query, pripojeni);
                             cmd.Parameters.AddWithValue("@userId", userId);
                             cmd.Parameters.AddWithValue("@trendName", list[1]);
@@ -1360,9 +1368,9 @@ namespace SiemensDiag
                     cmd = new SqlCommand(query, pripojeni);
                     cmd.ExecuteNonQuery();
                 }
-                objfile.Close();
             }
             catch (IOException) { }
+            finally { if (objfile != null) objfile.Close(); }
         }
 
         private void button3_Click(object sender, EventArgs e)
@@ -1671,9 +1679,9 @@ namespace SiemensDiag
             label1.Text = "Připojuji k FTP serveru...";
             label1.Show();
             Refresh();
+            FTPConnection ftpConn = new FTPConnection();
             try
             {
-                FTPConnection ftpConn = new FTPConnection();
                 ftpConn.Open(ip.Trim(), ftpport, ftpusername, ftppassword, FTPMode.Passive);
                 ftpConn.SetCurrentDirectory("Archive");
                 ArrayList ftpdir = ftpConn.Dir();
@@ -1709,6 +1717,8 @@ namespace SiemensDiag
                         int phm = 0;
                         if (hm[1].IndexOf("PM") > 0 && hm[0] != "12")
                             phm = 12;
+                        if (hm[1].IndexOf("AM") > 0 && hm[0] == "12")
+                            phm = -12;
                         var datetime = new DateTime(Convert.ToInt32(dt[2]) + 2000, Convert.ToInt32(dt[0]), Convert.ToInt32(dt[1]), Convert.ToInt32(hm[0]) + phm, Convert.ToInt32(hm[1].Replace("AM", "").Replace("PM", "")), 0);
                         string destFilePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\LANREREN Historix\\" + vybranykotel.ToString() + "\\Archive\\" + ftpdir[soucet] + "\\" + sArray[3].ToString();
                         if (!JeVeSlozce(archivStary + "\\" + perioda, destFilePath)) { i++; continue; }
@@ -1750,6 +1760,7 @@ namespace SiemensDiag
                 else
                     MessageBox.Show("Jiná chyba při přístupu na FTP server: " + Ex.Message);
             }
+            finally { ftpConn.Close(); }
             label1.Hide();
             Cursor.Current = Cursors.Default;
         }
@@ -1764,9 +1775,9 @@ namespace SiemensDiag
             label1.Text = "Připojuji k FTP serveru...";
             label1.Show();
             Refresh();
+            FTPConnection ftpConn = new FTPConnection();
             try
             {
-                FTPConnection ftpConn = new FTPConnection();
                 ftpConn.Open(ip.Trim(), ftpport, ftpusername, ftppassword, FTPMode.Passive);
                 ftpConn.SetCurrentDirectory("Archive");
                 string ss = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\LANREREN Historix\\" + vybranykotel.ToString() + "\\Archive\\";
@@ -1802,6 +1813,7 @@ namespace SiemensDiag
                 else
                     MessageBox.Show("Jiná chyba při přístupu na FTP server: " + Ex.Message);
             }
+            finally { ftpConn.Close(); }
             label1.Hide();
             Cursor.Current = Cursors.Default;
         }
@@ -1848,11 +1860,13 @@ namespace SiemensDiag
                     progressBar1.Value = i;
                     Application.DoEvents();
                     // The date is MM-dd-yy and the year becomes 2000 + yy. The time is hh:mm
-                    // followed by AM or PM: "01:13PM" → 13:13, and "12:30PM" keeps hour 12.
+                    // followed by AM or PM: "01:13PM" → 13:13, "12:30PM" keeps hour 12 and
+                    // "12:30AM" → 0:30.
                     string[] dt = sArray[0].ToString().Split('-');
                     string[] hm = sArray[1].ToString().Split(':');//(01:13 PM)
                     int phm = 0;
                     if (hm[1].IndexOf("PM") > 0 && hm[0] != "12") phm = 12;
+                    if (hm[1].IndexOf("AM") > 0 && hm[0] == "12") phm = -12;
                     var datetime = new DateTime(Convert.ToInt32(dt[2]) + 2000, Convert.ToInt32(dt[0]), Convert.ToInt32(dt[1]), Convert.ToInt32(hm[0]) + phm, Convert.ToInt32(hm[1].Replace("AM", "").Replace("PM", "")), 0);
                     string destFilePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\LANREREN Historix\\" + vybranykotel.ToString() + "\\Archive\\" + parent + aktdir + "\\" + sArray[3].ToString();
                     if (!JeVeSlozce(archiv + parent + aktdir, destFilePath)) { i++; continue; }

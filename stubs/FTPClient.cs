@@ -80,5 +80,11 @@ namespace FTPClient
             client.Config.DownloadDataType = type == FTPFileTransferType.ASCII ? FtpDataType.ASCII : FtpDataType.Binary;
             client.DownloadFile(localFile, remoteFile);
         }
+
+        /// <summary>Ends the session (QUIT) and closes the control connection.</summary>
+        public void Close()
+        {
+            if (client != null) client.Dispose();
+        }
     }
 }
