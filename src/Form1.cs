@@ -590,7 +590,7 @@ namespace SiemensDiag
                         cmd = new SqlCommand(query, pripojeni);
                         try
                         {
-                            int RowsAffected = cmd.ExecuteNonQuery();
+                            cmd.ExecuteNonQuery();
                         }
                         catch (Exception ex1)
                         {
@@ -1258,7 +1258,7 @@ namespace SiemensDiag
                             cmd.Parameters.AddWithValue("@description", list[4]);
                             try
                             {
-                                int RowsAffected = cmd.ExecuteNonQuery();
+                                cmd.ExecuteNonQuery();
                             }
                             catch (Exception ex1)
                             {
@@ -1316,7 +1316,7 @@ namespace SiemensDiag
 
                                 try
                                 {
-                                    int RowsAffected = cmd.ExecuteNonQuery();
+                                    cmd.ExecuteNonQuery();
                                 }
                                 catch (Exception ex1)
                                 {
@@ -1351,7 +1351,7 @@ namespace SiemensDiag
                     }
                     try
                     {
-                        int RowsAffected = cmd.ExecuteNonQuery();
+                        cmd.ExecuteNonQuery();
                     }
                     catch (Exception ex1)
                     {
