@@ -263,14 +263,14 @@ namespace SiemensDiag
         {
             int krivka = Convert.ToInt32(((CheckBox)sender).Tag);
             prvniZobrazeni = false;
-            CurveItem targetCurveXeY = zedGraphControl1.GraphPane.CurveList[krivka];
-            if (targetCurveXeY.IsVisible)
+            CurveItem targetCurve = zedGraphControl1.GraphPane.CurveList[krivka];
+            if (targetCurve.IsVisible)
             {
-                targetCurveXeY.IsVisible = false;
+                targetCurve.IsVisible = false;
             }
             else
             {
-                targetCurveXeY.IsVisible = true;
+                targetCurve.IsVisible = true;
             }
             zedGraphControl1.Refresh();
         }
@@ -562,21 +562,21 @@ namespace SiemensDiag
             }
             try
             {
-                DirectoryInfo ParentDIr = new DirectoryInfo(directory);
-                DirectoryInfo[] subDir = ParentDIr.GetDirectories();
-                bool BO = true;
+                DirectoryInfo parentDir = new DirectoryInfo(directory);
+                DirectoryInfo[] subDir = parentDir.GetDirectories();
+                bool bezPodslozek = true;
                 // Every direct subfolder is scanned, and nactiCSVzeSlozky recurses further. Only
                 // when there are no subfolders is the folder itself scanned.
                 foreach (DirectoryInfo dir in subDir)
                 {
-                    BO = false;
+                    bezPodslozek = false;
                     nactiCSVzeSlozky(dir);
                     label1.Hide();
                     progressBar1.Hide();
                 }
-                if (BO)
+                if (bezPodslozek)
                 {
-                    nactiCSVzeSlozky(ParentDIr);
+                    nactiCSVzeSlozky(parentDir);
                     label1.Hide();
                     progressBar1.Hide();
                 }
@@ -1056,7 +1056,7 @@ namespace SiemensDiag
                         else datum = DateTime.Parse(list[0]);
                         if (list[3] == "1")
                         {
-                            decimal hhh = Convert.ToDecimal(list[4].Replace('.', ','));
+                            decimal hodnota = Convert.ToDecimal(list[4].Replace('.', ','));
                         }
                     }
                     radek++;
@@ -1183,14 +1183,14 @@ namespace SiemensDiag
                 decimal minvalue = new decimal(999999); decimal maxvalue = new decimal(-999999);
                 DateTime posledni_cas = vznik;
                 string[] list1 = Filename.Split('\\');
-                int vec = 0;
+                int obdobi = 0;
                 // This walks up from the file to the first folder name of seven characters.
                 // "Archive" gives 0, and a folder named MM-YYYY gives the number YYYYMM. Any other
                 // seven-character name makes Convert throw, and the caller reports it and skips
                 // the file.
                 for (int i = list1.Length - 1; i > 0; i--)
                 {
-                    if (list1[i].Length == 7) { if (list1[i] == "Archive") vec = 0; else vec = Convert.ToInt32(list1[i].Substring(3) + list1[i].Substring(0, 2)); i = 0; }
+                    if (list1[i].Length == 7) { if (list1[i] == "Archive") obdobi = 0; else obdobi = Convert.ToInt32(list1[i].Substring(3) + list1[i].Substring(0, 2)); i = 0; }
                 }
                 bool trebaAdd = false;
                 string query = "SELECT nacteny, trendId, userId, minValue, maxValue FROM trends WHERE trendName=@trendName And id_kotle=" + vybranykotel;
@@ -1219,10 +1219,10 @@ namespace SiemensDiag
                 {
                     if (dr != null) { dr.Close(); }
                 }
-                int i1 = 0;
-                // A vec of YYYYMM is shown as "MM. YYYY". The two characters at Length − 17 are
+                int radek = 0;
+                // An obdobi of YYYYMM is shown as "MM. YYYY". The two characters at Length − 17 are
                 // the last two characters of the parent folder name.
-                pd_text =  "Probíhá načtení: " + Filename.Substring(Filename.Length - 14, 7) + " z " + Filename.Substring(Filename.Length - 17, 2) + ". " + (vec == 0 ? "aktuálního období" : vec.ToString().Substring(4) + ". " + vec.ToString().Substring(0, 4)) + "...";
+                pd_text =  "Probíhá načtení: " + Filename.Substring(Filename.Length - 14, 7) + " z " + Filename.Substring(Filename.Length - 17, 2) + ". " + (obdobi == 0 ? "aktuálního období" : obdobi.ToString().Substring(4) + ". " + obdobi.ToString().Substring(0, 4)) + "...";
                 if (Filename== "C:\\Users\\exampleuser\\Documents\\trendy\\Archive\\11-2021\\21\\Trend29_54.csv")
                 {
                     Console.WriteLine(Filename);
@@ -1235,7 +1235,7 @@ namespace SiemensDiag
                 objfile = new StreamReader(Filename);
                 while ((query = objfile.ReadLine()) != null)
                 {
-                    if (i1 == 0)
+                    if (radek == 0)
                     {
                         string[] list =  query.Split(',');
                         if (!trebaAdd)
@@ -1286,9 +1286,9 @@ namespace SiemensDiag
                             // culture that uses a decimal comma.
                             if (list[3] == "1")
                             {
-                                decimal hhh = Convert.ToDecimal(list[4].Replace('.', ','));
-                                if (hhh > maxvalue) { maxvalue = hhh; }
-                                if (hhh < minvalue) { minvalue = hhh; }
+                                decimal hodnota = Convert.ToDecimal(list[4].Replace('.', ','));
+                                if (hodnota > maxvalue) { maxvalue = hodnota; }
+                                if (hodnota < minvalue) { minvalue = hodnota; }
                             }
                             pole_hodnot[poc_sql, 0] = list[2];
                             pole_hodnot[poc_sql, 1] = list[3];
@@ -1334,7 +1334,7 @@ namespace SiemensDiag
                             MessageBox.Show(e.Message);
                         }
                     }
-                    i1++;
+                    radek++;
                 }
                 // This flushes the last partial batch.
                 if (poc_sql > 0)
@@ -1406,14 +1406,14 @@ namespace SiemensDiag
 
         private void načteníDatToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DateTime jzd = DateTime.Now;
+            DateTime zacatek = DateTime.Now;
             Cursor.Current = Cursors.WaitCursor;
             button1_Click(null, null);
             poslednírokToolStripMenuItem_Click(null, null);
             Cursor.Current = Cursors.Default;
             // timer1 fires after 5000 ms and sets the title back to the plain product name,
             // without any DEMO prefix.
-            this.Text = this.Text + " - čas nahrání dat: "+DateTime.Now.Subtract(jzd).ToString();
+            this.Text = this.Text + " - čas nahrání dat: "+DateTime.Now.Subtract(zacatek).ToString();
             timer1.Enabled = true;
         }
 
@@ -1780,19 +1780,19 @@ namespace SiemensDiag
             {
                 ftpConn.Open(ip.Trim(), ftpport, ftpusername, ftppassword, FTPMode.Passive);
                 ftpConn.SetCurrentDirectory("Archive");
-                string ss = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\LANREREN Historix\\" + vybranykotel.ToString() + "\\Archive\\";
+                string archivSlozka = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\LANREREN Historix\\" + vybranykotel.ToString() + "\\Archive\\";
                 // A local archive without the 31.txt marker file is deleted and rebuilt, and the
                 // marker is created afterwards.
-                if (Directory.Exists(ss))
+                if (Directory.Exists(archivSlozka))
                 {
-                    if (!File.Exists(ss + "\\31.txt"))
+                    if (!File.Exists(archivSlozka + "\\31.txt"))
                     {
-                        DeleteDirectory(ss);
+                        DeleteDirectory(archivSlozka);
                     }
                 }
                 Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\LANREREN Historix\\" + vybranykotel.ToString() + "\\");
-                Directory.CreateDirectory(ss);
-                File.Create(ss +"\\31.txt").Close();
+                Directory.CreateDirectory(archivSlozka);
+                File.Create(archivSlozka +"\\31.txt").Close();
                 ArrayList ftpdir = ftpConn.Dir();
                 for (int poradi=0;poradi<ftpdir.Count; poradi++)
                 {
